@@ -47,8 +47,8 @@ public class CarSelectionSceneScript : MonoBehaviour
 	public AudioClip sound_carselect;
 	private bool hasNewLevelLoaded;
 	/// <summary>
-	/// Looks for a car the given cash can unlock, checking index 2 then 1 (car 3 then car 2); index
-	/// 3 and index 0 are never considered. It needs the static tables filled by Start, otherwise
+	/// Looks for a car the given cash can unlock, checking index 3, 2 then 1 (car 4, car 3 then car
+	/// 2); index 0 is never considered. It needs the static tables filled by Start, otherwise
 	/// the array reads throw. Returns the "taxi"+N name of the first match, or an empty string when
 	/// none qualifies.
 	/// </summary>
@@ -64,7 +64,7 @@ public class CarSelectionSceneScript : MonoBehaviour
 		PlayerPrefs.SetString("checkCarUnlock_Coins", string.Empty);
 		// Example: with cash 4200 and car3 still locked, i=2 matches (4200 >= 4000) and "taxi3" is
 		// returned before car 2 is checked.
-		for (int i = 2; i > 0; i--)
+		for (int i = 3; i > 0; i--)
 		{
 			// A car counts as locked while its "carN" pref is below 1; N is the index plus 1.
 			if (cash >= CarSelectionSceneScript.cashValues[i] && PlayerPrefs.GetInt("car" + (i + 1), 0) < 1)
@@ -187,6 +187,7 @@ public class CarSelectionSceneScript : MonoBehaviour
 	private void NoCoins_Button_Later_OnClick()
 	{
 		this.Play_ButtonClickSound();
+		this.notEnoughCashDialog.Hide();
 		this.enableGUI = true;
 	}
 	private void UnlockCar_Yes_OnClick()
