@@ -31,10 +31,6 @@ public class AdmobAd
 	{
 		this.isInterstitialLoaded = true;
 		Debug.Log("AdMob: interstitial loaded");
-		if (showWhenLoaded)
-		{
-			this.ShowInterstitialAd();
-		}
 	}
 	public void ShowInterstitialAd()
 	{
