@@ -338,6 +338,7 @@ public class CarSelectionSceneScript : MonoBehaviour
 					else
 					{
 						this.texture_loading2.SetActive(true);
+						this.hasNewLevelLoaded = true;
 						if (PlayerPrefs.GetString("Mode") == "free")
 						{
 							Application.LoadLevel(20);

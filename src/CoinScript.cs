@@ -90,7 +90,10 @@ public class CoinScript : MonoBehaviour
 		{
 			// The parent must have an Animation component with this clip.
 			base.transform.parent.animation.Play("CoinCollisionAnimation");
-			base.audio.PlayOneShot(this.sound_coinGrab);
+			if (PlayerPrefs.GetInt("sound") == 1)
+			{
+				base.audio.PlayOneShot(this.sound_coinGrab);
+			}
 			this.SetCollided(true);
 		}
 	}

@@ -14,7 +14,8 @@ public class GamePlayTests
 		Assert.True(coin.gameObject.activeSelf);
 		Assert.Equal(2f + 111 * 7f, coin.localRotation.eulerAngles.y);
 		Assert.InRange(coin.localScale.x, 0f, 0.01f);
-		ScreenRun.Play("gameplay", "trigger CoinBody", "frames 113");
+		output = ScreenRun.Play("gameplay", "pref sound 0", "trigger CoinBody", "frames 113");
+		Assert.DoesNotContain("PlayOneShot", output);
 		Assert.False(GameObject.Find("CoinBody").activeSelf);
 		Assert.True(GameObject.Find("Coin").activeSelf);
 	}
