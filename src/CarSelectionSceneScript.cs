@@ -247,14 +247,14 @@ public class CarSelectionSceneScript : MonoBehaviour
 			// after a car change; Lerp clamps the value, so the bar stops at the target once the
 			// elapsed time reaches 1 second. Example: a bar texture that scales to 200 wide at 45%
 			// ends at 90 wide.
-			GUI.DrawTexture(new Rect(Utils.getX(34f), Utils.getY(227f), Mathf.Lerp(this.oldSteerValue, (float)CarSelectionSceneScript.carSteerValues[this.currentIndex] * Utils.getX((float)this.bar_steering.width) / 100f, this.time.GetElapsedSeconds()), Utils.getY((float)this.bar_steering.height)), this.bar_steering);
+			GUI.DrawTexture(new Rect(Utils.getX(34f), Utils.getY(227f), Mathf.Lerp(this.oldSteerValue, CarSelectionSceneScript.carSteerValues[this.currentIndex] * Utils.getX(this.bar_steering.width) / 100f, this.time.GetElapsedSeconds()), Utils.getY(this.bar_steering.height)), this.bar_steering);
 			// The engine and third bars both use the engine values and the steering texture's
 			// width.
-			GUI.DrawTexture(new Rect(Utils.getX(34f), Utils.getY(158f), Mathf.Lerp(this.oldEngineValue, (float)CarSelectionSceneScript.carEngineValues[this.currentIndex] * Utils.getX((float)this.bar_steering.width) / 100f, this.time.GetElapsedSeconds()), Utils.getY((float)this.bar_steering.height)), this.bar_steering);
-			GUI.DrawTexture(new Rect(Utils.getX(34f), Utils.getY(295f), Mathf.Lerp(this.oldEngineValue, (float)CarSelectionSceneScript.carEngineValues[this.currentIndex] * Utils.getX((float)this.bar_steering.width) / 100f, this.time.GetElapsedSeconds()), Utils.getY((float)this.bar_steering.height)), this.bar_steering);
+			GUI.DrawTexture(new Rect(Utils.getX(34f), Utils.getY(158f), Mathf.Lerp(this.oldEngineValue, CarSelectionSceneScript.carEngineValues[this.currentIndex] * Utils.getX(this.bar_steering.width) / 100f, this.time.GetElapsedSeconds()), Utils.getY(this.bar_steering.height)), this.bar_steering);
+			GUI.DrawTexture(new Rect(Utils.getX(34f), Utils.getY(295f), Mathf.Lerp(this.oldEngineValue, CarSelectionSceneScript.carEngineValues[this.currentIndex] * Utils.getX(this.bar_steering.width) / 100f, this.time.GetElapsedSeconds()), Utils.getY(this.bar_steering.height)), this.bar_steering);
 			if (this.isCurrentCarLocked)
 			{
-				GUI.DrawTexture(new Rect(Utils.getX(380f), Utils.getY(220f), Utils.getX((float)this.texture_lock.width), Utils.getY((float)this.texture_lock.height)), this.texture_lock);
+				GUI.DrawTexture(new Rect(Utils.getX(380f), Utils.getY(220f), Utils.getX(this.texture_lock.width), Utils.getY(this.texture_lock.height)), this.texture_lock);
 				GUI.skin = this.skin_tapToUnlock;
 			}
 			// Next is hidden on the last car and Prev on the first, which keeps currentIndex
@@ -262,14 +262,14 @@ public class CarSelectionSceneScript : MonoBehaviour
 			if (this.currentIndex != this.cars.Length - 1)
 			{
 				GUI.skin = this.skin_button_next;
-				if (GUI.Button(new Rect(Utils.getX(530f), Utils.getY(180f), Utils.getX((float)this.skin_button_next.button.normal.background.width), Utils.getY((float)this.skin_button_next.button.normal.background.height)), string.Empty))
+				if (GUI.Button(new Rect(Utils.getX(530f), Utils.getY(180f), Utils.getX(this.skin_button_next.button.normal.background.width), Utils.getY(this.skin_button_next.button.normal.background.height)), string.Empty))
 				{
 					this.Play_ButtonClickSound();
 					this.time.reset();
 					// Records the outgoing car's widths before the index changes, so the next
 					// animation starts from them.
-					this.oldSteerValue = (float)CarSelectionSceneScript.carSteerValues[this.currentIndex] * Utils.getX((float)this.bar_steering.width) / 100f;
-					this.oldEngineValue = (float)CarSelectionSceneScript.carEngineValues[this.currentIndex] * Utils.getX((float)this.bar_steering.width) / 100f;
+					this.oldSteerValue = CarSelectionSceneScript.carSteerValues[this.currentIndex] * Utils.getX(this.bar_steering.width) / 100f;
+					this.oldEngineValue = CarSelectionSceneScript.carEngineValues[this.currentIndex] * Utils.getX(this.bar_steering.width) / 100f;
 					this.previousIndex = this.currentIndex;
 					this.currentIndex++;
 					this.cars[this.currentIndex].SetActive(true);
@@ -285,12 +285,12 @@ public class CarSelectionSceneScript : MonoBehaviour
 			if (this.currentIndex != 0)
 			{
 				GUI.skin = this.skin_button_prev;
-				if (GUI.Button(new Rect(Utils.getX(195f), Utils.getY(180f), Utils.getX((float)this.skin_button_prev.button.normal.background.width), Utils.getY((float)this.skin_button_prev.button.normal.background.height)), string.Empty))
+				if (GUI.Button(new Rect(Utils.getX(195f), Utils.getY(180f), Utils.getX(this.skin_button_prev.button.normal.background.width), Utils.getY(this.skin_button_prev.button.normal.background.height)), string.Empty))
 				{
 					this.Play_ButtonClickSound();
 					this.time.reset();
-					this.oldSteerValue = (float)CarSelectionSceneScript.carSteerValues[this.currentIndex] * Utils.getX((float)this.bar_steering.width) / 100f;
-					this.oldEngineValue = (float)CarSelectionSceneScript.carEngineValues[this.currentIndex] * Utils.getX((float)this.bar_steering.width) / 100f;
+					this.oldSteerValue = CarSelectionSceneScript.carSteerValues[this.currentIndex] * Utils.getX(this.bar_steering.width) / 100f;
+					this.oldEngineValue = CarSelectionSceneScript.carEngineValues[this.currentIndex] * Utils.getX(this.bar_steering.width) / 100f;
 					this.previousIndex = this.currentIndex;
 					this.currentIndex--;
 					this.cars[this.currentIndex].SetActive(true);
@@ -303,13 +303,13 @@ public class CarSelectionSceneScript : MonoBehaviour
 				}
 			}
 			GUI.skin = this.skin_button_back;
-			if (GUI.Button(new Rect(Utils.getX(50f), (float)Screen.height - Utils.getY(70f), Utils.getX((float)this.skin_button_back.button.normal.background.width), Utils.getY((float)this.skin_button_back.button.normal.background.height)), string.Empty))
+			if (GUI.Button(new Rect(Utils.getX(50f), Screen.height - Utils.getY(70f), Utils.getX(this.skin_button_back.button.normal.background.width), Utils.getY(this.skin_button_back.button.normal.background.height)), string.Empty))
 			{
 				this.Play_ButtonClickSound();
 				Application.LoadLevel(1);
 			}
 			GUI.skin = this.skin_button_play;
-			if (GUI.Button(new Rect((float)Screen.width - Utils.getX(160f), (float)Screen.height - Utils.getY(70f), Utils.getX((float)this.skin_button_play.button.normal.background.width), Utils.getY((float)this.skin_button_play.button.normal.background.height)), string.Empty))
+			if (GUI.Button(new Rect(Screen.width - Utils.getX(160f), Screen.height - Utils.getY(70f), Utils.getX(this.skin_button_play.button.normal.background.width), Utils.getY(this.skin_button_play.button.normal.background.height)), string.Empty))
 			{
 				this.Play_ButtonClickSound();
 				// Playing a locked car opens the unlock dialog and disables the rest of the GUI
@@ -352,7 +352,7 @@ public class CarSelectionSceneScript : MonoBehaviour
 			}
 			GUI.skin = this.skin_button_play;
 			this.skin_button_play.label.fontSize = (int)Utils.getX(18f);
-			GUI.Label(new Rect((float)Screen.width - Utils.getX(125f), Utils.getY(95f), Utils.getX(200f), Utils.getY(150f)), "$" + PlayerPrefs.GetInt("cashlevel"));
+			GUI.Label(new Rect(Screen.width - Utils.getX(125f), Utils.getY(95f), Utils.getX(200f), Utils.getY(150f)), "$" + PlayerPrefs.GetInt("cashlevel"));
 			GUI.Label(new Rect(Utils.getX(108f), Utils.getY(330f), Utils.getX(200f), Utils.getY(150f)), " $ " + CarSelectionSceneScript.cashValues[this.currentIndex]);
 			// GUI.enabled is turned back on so the dialog's buttons stay clickable while the
 			// screen behind them is disabled; the return skips drawing the second dialog.

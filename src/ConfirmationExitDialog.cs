@@ -20,7 +20,7 @@ public class ConfirmationExitDialog
 		this.button_no = (GUISkin)Resources.Load("GUISkins/Game Play/Button_No", typeof(GUISkin));
 		// Centred using the screen size at construction time, so the dialog does not follow later
 		// resolution changes.
-		this.rect = new Rect((float)(Screen.width / 2) - Utils.getX((float)this.dialog.width) / 2f, (float)(Screen.height / 2) - Utils.getY((float)this.dialog.height) / 2f, Utils.getX((float)this.dialog.width), Utils.getY((float)this.dialog.height));
+		this.rect = new Rect(Screen.width / 2 - Utils.getX(this.dialog.width) / 2f, Screen.height / 2 - Utils.getY(this.dialog.height) / 2f, Utils.getX(this.dialog.width), Utils.getY(this.dialog.height));
 	}
 	public void Show()
 	{
@@ -38,14 +38,14 @@ public class ConfirmationExitDialog
 			GUI.DrawTexture(this.rect, this.dialog);
 			GUI.skin = this.button_yes;
 			// The button positions are fixed scaled coordinates, not relative to the dialog rect.
-			if (GUI.Button(new Rect(Utils.getX(220f), Utils.getY(280f), Utils.getX((float)this.button_yes.button.active.background.width), Utils.getY((float)this.button_yes.button.active.background.height)), string.Empty))
+			if (GUI.Button(new Rect(Utils.getX(220f), Utils.getY(280f), Utils.getX(this.button_yes.button.active.background.width), Utils.getY(this.button_yes.button.active.background.height)), string.Empty))
 			{
 				this.Exit_Button_Yes_OnClick();
 			}
 			GUI.skin = this.button_no;
 			// The No button takes its size from the Yes skin, so the two buttons must share the
 			// same texture size.
-			if (GUI.Button(new Rect(Utils.getX(440f), Utils.getY(280f), Utils.getX((float)this.button_yes.button.active.background.width), Utils.getY((float)this.button_yes.button.active.background.height)), string.Empty))
+			if (GUI.Button(new Rect(Utils.getX(440f), Utils.getY(280f), Utils.getX(this.button_yes.button.active.background.width), Utils.getY(this.button_yes.button.active.background.height)), string.Empty))
 			{
 				this.Exit_Button_No_OnClick();
 			}

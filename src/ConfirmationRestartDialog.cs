@@ -20,7 +20,7 @@ public class ConfirmationRestartDialog
 		this.button_no = (GUISkin)Resources.Load("GUISkins/Game Play/Button_No", typeof(GUISkin));
 		// The centre is fixed when the dialog is constructed; integer division of the screen size
 		// can leave it one pixel off.
-		this.rect = new Rect((float)(Screen.width / 2) - Utils.getX((float)this.dialog.width) / 2f, (float)(Screen.height / 2) - Utils.getY((float)this.dialog.height) / 2f, Utils.getX((float)this.dialog.width), Utils.getY((float)this.dialog.height));
+		this.rect = new Rect(Screen.width / 2 - Utils.getX(this.dialog.width) / 2f, Screen.height / 2 - Utils.getY(this.dialog.height) / 2f, Utils.getX(this.dialog.width), Utils.getY(this.dialog.height));
 	}
 	public void Show()
 	{
@@ -38,13 +38,13 @@ public class ConfirmationRestartDialog
 			GUI.DrawTexture(this.rect, this.dialog);
 			GUI.skin = this.button_yes;
 			// The buttons sit lower than the exit dialog's, to suit the restart artwork.
-			if (GUI.Button(new Rect(Utils.getX(260f), Utils.getY(300f), Utils.getX((float)this.button_yes.button.active.background.width), Utils.getY((float)this.button_yes.button.active.background.height)), string.Empty))
+			if (GUI.Button(new Rect(Utils.getX(260f), Utils.getY(300f), Utils.getX(this.button_yes.button.active.background.width), Utils.getY(this.button_yes.button.active.background.height)), string.Empty))
 			{
 				this.Restart_Button_Yes_OnClick();
 			}
 			GUI.skin = this.button_no;
 			// Sized from the Yes skin, like the exit dialog's No button.
-			if (GUI.Button(new Rect(Utils.getX(455f), Utils.getY(300f), Utils.getX((float)this.button_yes.button.active.background.width), Utils.getY((float)this.button_yes.button.active.background.height)), string.Empty))
+			if (GUI.Button(new Rect(Utils.getX(455f), Utils.getY(300f), Utils.getX(this.button_yes.button.active.background.width), Utils.getY(this.button_yes.button.active.background.height)), string.Empty))
 			{
 				this.Restart_Button_No_OnClick();
 			}

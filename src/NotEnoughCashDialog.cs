@@ -15,7 +15,7 @@ public class NotEnoughCashDialog
 	{
 		this.dialog = (Texture2D)Resources.Load("Dialogs/Dialog_NotEnoughCash", typeof(Texture2D));
 		this.button_ok = (GUISkin)Resources.Load("GUISkins/Game Play/Button_Ok", typeof(GUISkin));
-		this.rect = new Rect((float)(Screen.width / 2) - Utils.getX((float)this.dialog.width) / 2f, (float)(Screen.height / 2) - Utils.getY((float)this.dialog.height) / 2f, Utils.getX((float)this.dialog.width), Utils.getY((float)this.dialog.height));
+		this.rect = new Rect(Screen.width / 2 - Utils.getX(this.dialog.width) / 2f, Screen.height / 2 - Utils.getY(this.dialog.height) / 2f, Utils.getX(this.dialog.width), Utils.getY(this.dialog.height));
 	}
 	public void Show()
 	{
@@ -32,7 +32,7 @@ public class NotEnoughCashDialog
 		{
 			GUI.DrawTexture(this.rect, this.dialog);
 			GUI.skin = this.button_ok;
-			if (GUI.Button(new Rect(Utils.getX(330f), Utils.getY(280f), Utils.getX((float)this.button_ok.button.active.background.width), Utils.getY((float)this.button_ok.button.active.background.height)), string.Empty))
+			if (GUI.Button(new Rect(Utils.getX(330f), Utils.getY(280f), Utils.getX(this.button_ok.button.active.background.width), Utils.getY(this.button_ok.button.active.background.height)), string.Empty))
 			{
 				this.NoCash_Button_Ok_OnClick();
 			}

@@ -18,7 +18,7 @@ public class UnlockCarDialog
 		this.dialog = (Texture2D)Resources.Load("Dialogs/Dialog_UnlockCar", typeof(Texture2D));
 		this.button_yes = (GUISkin)Resources.Load("GUISkins/Game Play/Button_Yes", typeof(GUISkin));
 		this.button_no = (GUISkin)Resources.Load("GUISkins/Game Play/Button_No", typeof(GUISkin));
-		this.rect = new Rect((float)(Screen.width / 2) - Utils.getX((float)this.dialog.width) / 2f, (float)(Screen.height / 2) - Utils.getY((float)this.dialog.height) / 2f, Utils.getX((float)this.dialog.width), Utils.getY((float)this.dialog.height));
+		this.rect = new Rect(Screen.width / 2 - Utils.getX(this.dialog.width) / 2f, Screen.height / 2 - Utils.getY(this.dialog.height) / 2f, Utils.getX(this.dialog.width), Utils.getY(this.dialog.height));
 	}
 	public void Show()
 	{
@@ -35,12 +35,12 @@ public class UnlockCarDialog
 		{
 			GUI.DrawTexture(this.rect, this.dialog);
 			GUI.skin = this.button_yes;
-			if (GUI.Button(new Rect(Utils.getX(220f), Utils.getY(280f), Utils.getX((float)this.button_yes.button.active.background.width), Utils.getY((float)this.button_yes.button.active.background.height)), string.Empty))
+			if (GUI.Button(new Rect(Utils.getX(220f), Utils.getY(280f), Utils.getX(this.button_yes.button.active.background.width), Utils.getY(this.button_yes.button.active.background.height)), string.Empty))
 			{
 				this.UnlockCar_Yes_OnClick();
 			}
 			GUI.skin = this.button_no;
-			if (GUI.Button(new Rect(Utils.getX(440f), Utils.getY(280f), Utils.getX((float)this.button_no.button.active.background.width), Utils.getY((float)this.button_no.button.active.background.height)), string.Empty))
+			if (GUI.Button(new Rect(Utils.getX(440f), Utils.getY(280f), Utils.getX(this.button_no.button.active.background.width), Utils.getY(this.button_no.button.active.background.height)), string.Empty))
 			{
 				this.UnlockCar_No_OnClick();
 			}

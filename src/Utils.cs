@@ -6,10 +6,10 @@ public class Utils
 {
 	public static float getX(float x)
 	{
-		return x * (float)Screen.width / 800f;
+		return x * Screen.width / 800f;
 	}
 	public static float getY(float y)
 	{
-		return y * (float)Screen.height / 480f;
+		return y * Screen.height / 480f;
 	}
 }
