@@ -11,10 +11,9 @@ public class ColliderScript : MonoBehaviour
 			// tag.
 			if (contactPoint.thisCollider.tag == "Gift" && contactPoint.otherCollider.tag != "Collider")
 			{
-				GameObject gameObject = GameObject.FindGameObjectWithTag("GamePlay");
 				// Needs an object tagged "GamePlay" that handles SetGameOverWithCrash; 3 is passed
 				// as it stands.
-				gameObject.SendMessage("SetGameOverWithCrash", 3);
+				GameObject.FindGameObjectWithTag("GamePlay").SendMessage("SetGameOverWithCrash", 3);
 			}
 		}
 	}

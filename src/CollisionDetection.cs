@@ -19,8 +19,7 @@ public class CollisionDetection : MonoBehaviour
 			// game once per contact event.
 			if (contactPoint.thisCollider.tag == "Collider" && contactPoint.otherCollider.tag != "Gift")
 			{
-				GameObject gameObject = GameObject.FindGameObjectWithTag("GamePlay");
-				gameObject.SendMessage("SetGameOverWithCrash", 3);
+				GameObject.FindGameObjectWithTag("GamePlay").SendMessage("SetGameOverWithCrash", 3);
 				this.isCollideEnter = true;
 				break;
 			}
