@@ -3,7 +3,7 @@ public class CollisionDetection : MonoBehaviour
 {
 	private bool isCollided;
 	private bool isCollideEnter;
-	private bool tag;
+	private bool isColliderInContact;
 	private void Start()
 	{
 	}
@@ -35,24 +35,24 @@ public class CollisionDetection : MonoBehaviour
 		for (int i = 0; i < collision.contacts.Length; i++)
 		{
 			ContactPoint contactPoint = collision.contacts[i];
-			// Stops scanning once the game is over, and keeps the last tag value.
+			// Stops scanning once the game is over, and keeps the last isColliderInContact value.
 			if (GamePlayScript.isGameOver)
 			{
 				break;
 			}
 			if (contactPoint.thisCollider.tag == "Collider")
 			{
-				this.tag = true;
+				this.isColliderInContact = true;
 				break;
 			}
-			this.tag = false;
+			this.isColliderInContact = false;
 		}
-		if (this.tag && !this.isCollided)
+		if (this.isColliderInContact && !this.isCollided)
 		{
 			this.isCollided = true;
 			return;
 		}
-		if (!this.tag)
+		if (!this.isColliderInContact)
 		{
 			this.isCollided = false;
 		}
