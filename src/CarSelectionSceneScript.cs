@@ -54,7 +54,7 @@ public class CarSelectionSceneScript : MonoBehaviour
 	/// </summary>
 	public static string checkCarUnlock(int cash, int coins)
 	{
-		string text = string.Empty;
+		string carName = string.Empty;
 		// Clears the previous result first, so that the name and cash reads made after a call with
 		// no match come back empty or zero.
 		PlayerPrefs.SetString("checkCarUnlock_Name", string.Empty);
@@ -69,12 +69,12 @@ public class CarSelectionSceneScript : MonoBehaviour
 			// A car counts as locked while its "carN" pref is below 1; N is the index plus 1.
 			if (cash >= CarSelectionSceneScript.cashValues[i] && PlayerPrefs.GetInt("car" + (i + 1), 0) < 1)
 			{
-				text = "taxi" + (i + 1);
-				PlayerPrefs.SetString("checkCarUnlock_Name", text);
+				carName = "taxi" + (i + 1);
+				PlayerPrefs.SetString("checkCarUnlock_Name", carName);
 				PlayerPrefs.SetInt("checkCarUnlock_Cash", CarSelectionSceneScript.cashValues[i]);
 				PlayerPrefs.SetInt("checkCarUnlock_Coins", CarSelectionSceneScript.coinValues[i]);
 				PlayerPrefs.SetInt("checkCarUnlock_car", i + 1);
-				PlayerPrefs.SetString("checkCarUnlock_selected_car", text);
+				PlayerPrefs.SetString("checkCarUnlock_selected_car", carName);
 				PlayerPrefs.SetInt("checkCarUnlock_steer", CarSelectionSceneScript.steerValues[i]);
 				PlayerPrefs.SetInt("checkCarUnlock_engine", CarSelectionSceneScript.engineValues[i]);
 				PlayerPrefs.SetInt("checkCarUnlock_carscore", CarSelectionSceneScript.carScoreValues[i]);
@@ -85,7 +85,7 @@ public class CarSelectionSceneScript : MonoBehaviour
 		}
 		// Saves on both paths, so the cleared keys persist even when no car matched.
 		PlayerPrefs.Save();
-		return text;
+		return carName;
 	}
 	private void Start()
 	{
@@ -116,14 +116,14 @@ public class CarSelectionSceneScript : MonoBehaviour
 		this.currentIndex = (this.previousIndex = 0);
 		// All tables have 4 entries and are indexed by currentIndex, so the cars array must not
 		// hold more than 4 models.
-		int num = 4;
-		CarSelectionSceneScript.cashValues = new int[num];
-		CarSelectionSceneScript.coinValues = new int[num];
-		CarSelectionSceneScript.carScoreValues = new int[num];
-		CarSelectionSceneScript.steerValues = new int[num];
-		CarSelectionSceneScript.engineValues = new int[num];
-		CarSelectionSceneScript.carSteerValues = new int[num];
-		CarSelectionSceneScript.carEngineValues = new int[num];
+		int carCount = 4;
+		CarSelectionSceneScript.cashValues = new int[carCount];
+		CarSelectionSceneScript.coinValues = new int[carCount];
+		CarSelectionSceneScript.carScoreValues = new int[carCount];
+		CarSelectionSceneScript.steerValues = new int[carCount];
+		CarSelectionSceneScript.engineValues = new int[carCount];
+		CarSelectionSceneScript.carSteerValues = new int[carCount];
+		CarSelectionSceneScript.carEngineValues = new int[carCount];
 		this.totalCash = PlayerPrefs.GetInt("cashlevel");
 		this.totalCoins = PlayerPrefs.GetInt("coins");
 		// Prices are in cash; coinValues entries 1 to 3 stay at the default 0, so an unlock takes
