@@ -98,7 +98,7 @@ public class CarSelectionSceneScript : MonoBehaviour
 		this.InitializeDialogs();
 		Screen.orientation = ScreenOrientation.LandscapeRight;
 		// Bars start their animation from zero width on the first screen.
-		this.oldSteerValue = (this.oldEngineValue = 0f);
+		this.oldSteerValue = this.oldEngineValue = 0f;
 		// The first car is always marked owned, so index 0 is never shown as locked.
 		PlayerPrefs.SetInt("car1", 1);
 		PlayerPrefs.Save();
@@ -113,7 +113,7 @@ public class CarSelectionSceneScript : MonoBehaviour
 			this.cars[i].SetActive(false);
 		}
 		this.cars[0].SetActive(true);
-		this.currentIndex = (this.previousIndex = 0);
+		this.currentIndex = this.previousIndex = 0;
 		// All tables have 4 entries and are indexed by currentIndex, so the cars array must not
 		// hold more than 4 models.
 		int carCount = 4;

@@ -279,7 +279,7 @@ namespace UnityEngine
 			if (systemTypeInstance == typeof(GUISkin))
 			{
 				GUISkin skin = new GUISkin { name = path };
-				skin.button.normal.background = (skin.button.active.background = (Texture2D)Resources.Load(path, typeof(Texture2D)));
+				skin.button.normal.background = skin.button.active.background = (Texture2D)Resources.Load(path, typeof(Texture2D));
 				return skin;
 			}
 			Object asset = (systemTypeInstance == typeof(Texture2D)) ? new Texture2D(200, 40) : (Object)Activator.CreateInstance(systemTypeInstance);
